@@ -46,6 +46,7 @@ namespace RenveZo
         /// </summary>
         public void SetProductID(string productID)
         {
+            ProductID = "";
             for (int i = 0; i < productID.Length; i++)
             {
                 if (Char.IsLetterOrDigit(productID[i]) == true)
