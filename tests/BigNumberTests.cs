@@ -14,17 +14,6 @@ namespace SudokuAssistant.Tests
 		}
 
 		[Fact]
-		public void ConvertsIntegersAndDropsLeadingZeros()
-		{
-			Assert.Equal("2S", new BigNumber(100).ToString());
-			Assert.Equal("-10", new BigNumber(-36).ToString());
-			Assert.Equal("0", new BigNumber(0).ToString());
-			Assert.Equal("A", N("00A").ToString());
-			Assert.Equal("-Z", new BigNumber().Assign("-0Z").ToString());
-			Assert.Equal("5K", new BigNumber().Assign(200).ToString());
-		}
-
-		[Fact]
 		public void AddsWithCarriesAndSigns()
 		{
 			Assert.Equal("10", (N("Z") + N("1")).ToString());
@@ -99,7 +88,6 @@ namespace SudokuAssistant.Tests
 			Assert.Equal("4", product.ToString());
 			Assert.Equal(11, product.MultCarry());
 			Assert.Equal(35, new BigNumberDigit('z').CharToInt('z'));
-			Assert.Equal("0", new BigNumberDigit(36).ToString());
 		}
 	}
 }

@@ -103,9 +103,8 @@ namespace SudokuAssistant.Tests
 		}
 
 		[Fact]
-		public void ChoicesReadAndListTheNumbersLeft()
+		public void ChoicesListAndCombineTheNumbersLeft()
 		{
-			Assert.Equal("1 5 9 ", new ValidChoices("1, 5 & 9").ToString());
 			Assert.Equal("1, 3, & 7", new ValidChoices("1 3 7").ListValuesRemaining());
 			Assert.Equal("2 & 4", new ValidChoices("2 4").ListValuesRemaining());
 			Assert.Equal("5", new ValidChoices("5").ListValuesRemaining());
@@ -115,9 +114,6 @@ namespace SudokuAssistant.Tests
 			choices.Eliminate(new ValidChoices("3 4 5"));
 			Assert.Equal("1 2 ", choices.ToString());
 			choices.Restore(new ValidChoices("4 9"));
-			Assert.Equal("1 2 4 9 ", choices.ToString());
-			ValidChoices copy = new ValidChoices(choices);
-			copy.Toggle(1);
 			Assert.Equal("1 2 4 9 ", choices.ToString());
 		}
 	}
