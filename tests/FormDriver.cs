@@ -19,8 +19,7 @@ namespace SudokuAssistant.Tests
 
 		public static T Field<T>(object owner, string name)
 		{
-			Type type = owner as Type ?? owner.GetType();
-			return (T)type.GetField(name, Any).GetValue(owner is Type ? null : owner);
+			return (T)owner.GetType().GetField(name, Any).GetValue(owner);
 		}
 
 		public static object Call(object owner, string name, params object[] args)
