@@ -1,3 +1,4 @@
+using System;
 using RenveZo;
 using Xunit;
 
@@ -56,6 +57,18 @@ namespace SudokuAssistant.Tests
 			Assert.Equal("1OQWV8NU", (N("HELLOWORLD") / N("ABC")).ToString());
 			Assert.Equal("E", (new BigNumber(100) / new BigNumber(7)).ToString());
 			Assert.Equal("0", (N("5") / N("7")).ToString());
+			Assert.Equal("0", (N("5") / N("ZZ")).ToString());
+			Assert.Equal("-E", (new BigNumber(-100) / new BigNumber(7)).ToString());
+			Assert.Equal("-E", (new BigNumber(100) / new BigNumber(-7)).ToString());
+			Assert.Throws<DivideByZeroException>(() => N("5") / N("0"));
+		}
+
+		[Fact]
+		public void ConvertsIntegersOfAnySizeAndReassigns()
+		{
+			Assert.Equal("100000", new BigNumber(60466176).ToString());
+			Assert.Equal("ZIK0ZJ", new BigNumber().Assign(int.MaxValue).ToString());
+			Assert.Equal("A", new BigNumber("-5").Assign("A").ToString());
 		}
 
 		[Fact]

@@ -151,7 +151,7 @@ namespace Sudoku
 			this.ValueLabel.Name = "ValueLabel";
 			this.ValueLabel.Size = new System.Drawing.Size(40, 40);
 			this.ValueLabel.TabIndex = 3;
-			this.ValueLabel.Text = "1";
+			this.ValueLabel.Text = "";
 			this.ValueLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.ValueLabel.Validating += new System.ComponentModel.CancelEventHandler(this.ValueLabel_Validating);
 			this.ValueLabel.TextChanged += new System.EventHandler(this.ValueTextBox_TextChanged);

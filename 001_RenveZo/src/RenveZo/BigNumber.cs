@@ -60,7 +60,7 @@ namespace RenveZo
 		public BigNumber( int number )
 		{
 			BigNumberDigit digit = new BigNumberDigit();
-			int testNum = number;
+			long testNum = number;
 			if( number < 0 )
 			{
 				Negative = true;
@@ -71,7 +71,7 @@ namespace RenveZo
 				Negative = false;
 			}
 			int exponent = 0;
-			int exponentvalue = 1;
+			long exponentvalue = 1;
 			// Stops at the first power strictly greater than the value. Here exponent is the digit
 			// count, and zero gives a count of 0.
 			while( testNum >= exponentvalue )
@@ -88,7 +88,7 @@ namespace RenveZo
 				exponentvalue = exponentvalue / 36;
 				while( exponent >= 0 )
 				{
-					int digitvalue = testNum / exponentvalue;
+					int digitvalue = (int)( testNum / exponentvalue );
 					digit.Assign( digitvalue );
 					NumberString = NumberString + digit.ToString();
 					testNum -= digitvalue * exponentvalue;
@@ -128,6 +128,7 @@ namespace RenveZo
 			}
 			else
 			{
+				Negative = false;
 				NumberString = numberString;
 			}
 			RemoveLeadingZeros();
@@ -141,7 +142,7 @@ namespace RenveZo
 		public BigNumber Assign( int number )
 		{
 			BigNumberDigit digit = new BigNumberDigit();
-			int testNum = number;
+			long testNum = number;
 			if( number < 0 )
 			{
 				Negative = true;
@@ -152,7 +153,7 @@ namespace RenveZo
 				Negative = false;
 			}
 			int exponent = 0;
-			int exponentvalue = 1;
+			long exponentvalue = 1;
 			while( testNum >= exponentvalue )
 			{
 				exponent += 1;
@@ -166,7 +167,7 @@ namespace RenveZo
 				exponentvalue = exponentvalue / 36;
 				while( exponent >= 0 )
 				{
-					int digitvalue = testNum / exponentvalue;
+					int digitvalue = (int)( testNum / exponentvalue );
 					digit.Assign( digitvalue );
 					NumberString = NumberString + digit.ToString();
 					testNum -= digitvalue * exponentvalue;
@@ -340,7 +341,7 @@ namespace RenveZo
 			}
 			else
 			{
-				newBigNumber.Negative = true;
+				newBigNumber.Negative = newBigNumber.NumberString != "0";
 			}
 			newBigNumber.RemoveLeadingZeros();
 			return newBigNumber;
@@ -386,7 +387,8 @@ namespace RenveZo
 		/// <summary>
 		/// Long division on magnitudes. chunk starts with as many leading digits of the dividend as
 		/// the divisor has. Each pass finds one quotient digit, keeps the remainder in chunk, and
-		/// brings down the next dividend digit. The sign of the result is not set.
+		/// brings down the next dividend digit. The result is negative when the signs differ, and
+		/// a zero divisor throws DivideByZeroException.
 		/// </summary>
 		public static BigNumber operator /( BigNumber bigNumber1, BigNumber bigNumber2 )
 		{
@@ -395,16 +397,22 @@ namespace RenveZo
 			BigNumber divided = new BigNumber(0);
 			bigNumber1.RemoveLeadingZeros();
 			bigNumber2.RemoveLeadingZeros();
+			if( bigNumber2.NumberString == "0" )
+			{
+				throw new DivideByZeroException();
+			}
+			BigNumber divisor = new BigNumber( bigNumber2 );
+			divisor.Negative = false;
 			int pointer = bigNumber2.NumberString.Length;
 			int endLoc = pointer;
-			// If the dividend is shorter than the divisor, Substring throws.
-			chunk.NumberString = bigNumber1.NumberString.ToString().Substring( 0, pointer );
+			// A dividend shorter than the divisor skips the loop, so the quotient stays zero.
+			chunk.NumberString = bigNumber1.NumberString.ToString().Substring( 0, Math.Min( pointer, bigNumber1.NumberString.Length ) );
 			while( endLoc <= bigNumber1.NumberString.Length )
 			{
 				// DividePositive only counts how many times the divisor fits into chunk. Since
 				// chunk is always below 36 times the divisor, the count is a single base-36 digit.
-				divided = valueAfterDivide.DividePositive( chunk, bigNumber2 );
-				chunk -= ( divided * bigNumber2 );
+				divided = valueAfterDivide.DividePositive( chunk, divisor );
+				chunk -= ( divided * divisor );
 				// Quotient digits are appended in order, and zeros produced at the front are
 				// stripped just after.
 				valueAfterDivide.NumberString += divided.NumberString;
@@ -417,6 +425,7 @@ namespace RenveZo
 				endLoc += 1;
 			}
 			valueAfterDivide.RemoveLeadingZeros();
+			valueAfterDivide.Negative = bigNumber1.Negative != bigNumber2.Negative && valueAfterDivide.NumberString != "0";
 			return valueAfterDivide;
 		} // Operator /
 

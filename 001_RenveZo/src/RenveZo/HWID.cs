@@ -51,7 +51,7 @@ namespace RenveZo
 							strWv = "Windows 95";
 							break;
 						case 10:
-							if (osInfo.Version.Revision.ToString()=="2222A")
+							if (osInfo.Version.Build == 2222)
 								strWv = "Windows 98 Second Edition";
 							else
 								strWv = "Windows 98";
