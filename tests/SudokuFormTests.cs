@@ -255,7 +255,7 @@ namespace SudokuAssistant.Tests
 			Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(header));
 
 			FormDriver.Field<MenuItem>(Form, "HelpContentsMenuItem").PerformClick();
-			FormDriver.Field<MenuItem>(Form, "menuItem1").PerformClick();
+			FormDriver.Field<MenuItem>(Form, "HelpIndexMenuItem").PerformClick();
 		}
 
 		[Fact]

@@ -49,7 +49,7 @@ namespace Sudoku
     private System.Windows.Forms.Button HintButton;
     private System.Windows.Forms.ListBox InfoListBox;
     private System.Windows.Forms.Button AutoEliminateButton;
-    private System.Windows.Forms.MenuItem menuItem1;
+    private System.Windows.Forms.MenuItem HelpIndexMenuItem;
     private const String helpFile = "SudokuHelp.chm";
 
     public SudokuForm()
@@ -121,7 +121,7 @@ namespace Sudoku
       this.FileExitMenuItem = new System.Windows.Forms.MenuItem();
       this.HelpMenuItem = new System.Windows.Forms.MenuItem();
       this.HelpContentsMenuItem = new System.Windows.Forms.MenuItem();
-      this.menuItem1 = new System.Windows.Forms.MenuItem();
+      this.HelpIndexMenuItem = new System.Windows.Forms.MenuItem();
       this.HelpAboutMenuItem = new System.Windows.Forms.MenuItem();
       this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
       this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
@@ -279,7 +279,7 @@ namespace Sudoku
       this.HelpMenuItem.Index = 1;
       this.HelpMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
                                                                                   this.HelpContentsMenuItem,
-                                                                                  this.menuItem1,
+                                                                                  this.HelpIndexMenuItem,
                                                                                   this.HelpAboutMenuItem});
       this.HelpMenuItem.Text = "&Help";
       // 
@@ -289,11 +289,11 @@ namespace Sudoku
       this.HelpContentsMenuItem.Text = "&Contents";
       this.HelpContentsMenuItem.Click += new System.EventHandler(this.HelpContentsMenuItem_Click);
       // 
-      // menuItem1
+      // HelpIndexMenuItem
       // 
-      this.menuItem1.Index = 1;
-      this.menuItem1.Text = "&Index";
-      this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+      this.HelpIndexMenuItem.Index = 1;
+      this.HelpIndexMenuItem.Text = "&Index";
+      this.HelpIndexMenuItem.Click += new System.EventHandler(this.HelpIndexMenuItem_Click);
       // 
       // HelpAboutMenuItem
       // 
@@ -349,8 +349,8 @@ namespace Sudoku
       this.Menu = this.mainMenu1;
       this.Name = "SudokuForm";
       this.Text = "Sudoku Assistant from www.puzzle-helper.example";
-      this.Load += new System.EventHandler(this.Form1_Load);
-      this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
+      this.Load += new System.EventHandler(this.SudokuForm_Load);
+      this.Paint += new System.Windows.Forms.PaintEventHandler(this.SudokuForm_Paint);
       this.ResumeLayout(false);
 
     }
@@ -513,7 +513,7 @@ namespace Sudoku
       ShowSolutionIfPresent();
     }
 
-    private void Form1_Load(object sender, System.EventArgs e)
+    private void SudokuForm_Load(object sender, System.EventArgs e)
     {
     }
 
@@ -580,7 +580,7 @@ namespace Sudoku
     /// Background colours are reset on every repaint, so any highlight on a cell lasts only until
     /// the next Paint.
     /// </summary>
-    private void Form1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+    private void SudokuForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
     {
       for ( int i = 0; i < 81; i++ )
       {
@@ -605,7 +605,7 @@ namespace Sudoku
       System.Windows.Forms.Help.ShowHelp(this, helpFile, nav);
     }
 
-    private void menuItem1_Click(object sender, System.EventArgs e)
+    private void HelpIndexMenuItem_Click(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelpIndex(this, helpFile);
     }
