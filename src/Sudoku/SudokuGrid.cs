@@ -173,7 +173,7 @@ namespace Sudoku
 										{
 											ChoicesGrid[rowCount, colCount, numberCount] = false;
 											ExplanationArrayList.Add("Eliminated the number " + (numberCount + 1).ToString());
-											ExplanationArrayList.Add("from Cell " + (rowCount + 1).ToString() + ", " + ((colCount + 1)).ToString() + " because");
+											ExplanationArrayList.Add("from Cell " + (rowCount + 1).ToString() + ", " + (colCount + 1).ToString() + " because");
 											ExplanationArrayList.Add("there is a " + (numberCount + 1).ToString() + " in Row " + (rowCount + 1).ToString() + ".");
 										}
 									}
@@ -909,17 +909,15 @@ namespace Sudoku
 		{
 			bool rtn = true;
 			int rowCount, tmpRowCount, colCount;
-			// The outer index here is the column and the second is the upper row of the pair,
-			// despite their names.
-			for (rowCount=0; rowCount<9; rowCount++)
-				for (colCount=0; colCount<9; colCount++)
+			for (colCount=0; colCount<9; colCount++)
+				for (rowCount=0; rowCount<9; rowCount++)
 					for (tmpRowCount=0; tmpRowCount<9; tmpRowCount++)
-						if ((tmpRowCount > colCount) &&
-							(SolutionGrid[tmpRowCount,rowCount] == SolutionGrid[colCount,rowCount]) &&
-							(SolutionGrid[colCount,rowCount] != 0))
+						if ((tmpRowCount > rowCount) &&
+							(SolutionGrid[tmpRowCount,colCount] == SolutionGrid[rowCount,colCount]) &&
+							(SolutionGrid[rowCount,colCount] != 0))
 						{
-							ValidEntryGrid[colCount, rowCount] = false;
-							ValidEntryGrid[tmpRowCount, rowCount] = false;
+							ValidEntryGrid[rowCount, colCount] = false;
+							ValidEntryGrid[tmpRowCount, colCount] = false;
 							rtn = false;
 						}
 			return rtn;
@@ -1079,18 +1077,18 @@ namespace Sudoku
 								if ((col == colValidChoices[0]) ||
 									(col == colValidChoices[1]))
 								{
-									for (int tempColCount = 0; tempColCount <= 8; tempColCount++)
+									for (int numberCount = 0; numberCount <= 8; numberCount++)
 									{
-										if ((tempColCount != (firstFreeSpace)) &&
-											(tempColCount != (secondFreeSpace)))
+										if ((numberCount != (firstFreeSpace)) &&
+											(numberCount != (secondFreeSpace)))
 										{
-											if (ChoicesGrid[row, col, tempColCount])
+											if (ChoicesGrid[row, col, numberCount])
 											{
 												rtn = true;
 												if (!hintOnly)
 												{
-													ChoicesGrid[row, col, tempColCount] = false;
-													ExplanationArrayList.Add("Eliminating number " + (tempColCount + 1).ToString());
+													ChoicesGrid[row, col, numberCount] = false;
+													ExplanationArrayList.Add("Eliminating number " + (numberCount + 1).ToString());
 													ExplanationArrayList.Add("from Cell " + (row+1).ToString() + ", " + (col+1).ToString());
 												}
 											}
@@ -1218,19 +1216,19 @@ namespace Sudoku
 										(col == colValidChoices[1]) ||
 										(col == colValidChoices[2]))
 									{
-										for (int tempColCount = 0; tempColCount <= 8; tempColCount++)
+										for (int numberCount = 0; numberCount <= 8; numberCount++)
 										{
-											if ((tempColCount != (firstFreeSpace)) &&
-												(tempColCount != (secondFreeSpace)) &&
-												(tempColCount != (thirdFreeSpace)))
+											if ((numberCount != (firstFreeSpace)) &&
+												(numberCount != (secondFreeSpace)) &&
+												(numberCount != (thirdFreeSpace)))
 											{
-												if (ChoicesGrid[row, col, tempColCount])
+												if (ChoicesGrid[row, col, numberCount])
 												{
 													rtn = true;
 													if (!hintOnly)
 													{
-														ChoicesGrid[row, col, tempColCount] = false;
-														ExplanationArrayList.Add("Eliminating number " + (tempColCount + 1).ToString());
+														ChoicesGrid[row, col, numberCount] = false;
+														ExplanationArrayList.Add("Eliminating number " + (numberCount + 1).ToString());
 														ExplanationArrayList.Add("from Cell " + (row+1).ToString() + ", " + (col+1).ToString());
 													}
 												}
@@ -1380,18 +1378,18 @@ namespace Sudoku
 								if ((row == rowValidChoices[0]) ||
 									(row == rowValidChoices[1]))
 								{
-									for (int tempRowCount = 0; tempRowCount <= 8; tempRowCount++)
+									for (int numberCount = 0; numberCount <= 8; numberCount++)
 									{
-										if ((tempRowCount != (firstFreeSpace)) &&
-											(tempRowCount != (secondFreeSpace)))
+										if ((numberCount != (firstFreeSpace)) &&
+											(numberCount != (secondFreeSpace)))
 										{
-											if (ChoicesGrid[row, column, tempRowCount])
+											if (ChoicesGrid[row, column, numberCount])
 											{
 												rtn = true;
 												if (!hintOnly)
 												{
-													ChoicesGrid[row, column, tempRowCount] = false;
-													ExplanationArrayList.Add("Eliminating number " + (tempRowCount + 1).ToString());
+													ChoicesGrid[row, column, numberCount] = false;
+													ExplanationArrayList.Add("Eliminating number " + (numberCount + 1).ToString());
 													ExplanationArrayList.Add("from Cell " + (row+1).ToString() + ", " + (column+1).ToString());
 												}
 											}
@@ -1512,19 +1510,19 @@ namespace Sudoku
 										(row == rowValidChoices[1]) ||
 										(row == rowValidChoices[2]))
 									{
-										for (int tempRowCount = 0; tempRowCount <= 8; tempRowCount++)
+										for (int numberCount = 0; numberCount <= 8; numberCount++)
 										{
-											if ((tempRowCount != (firstFreeSpace)) &&
-												(tempRowCount != (secondFreeSpace)) &&
-												(tempRowCount != (thirdFreeSpace)))
+											if ((numberCount != (firstFreeSpace)) &&
+												(numberCount != (secondFreeSpace)) &&
+												(numberCount != (thirdFreeSpace)))
 											{
-												if (ChoicesGrid[row, column, tempRowCount])
+												if (ChoicesGrid[row, column, numberCount])
 												{
 													rtn = true;
 													if (!hintOnly)
 													{
-														ChoicesGrid[row, column, tempRowCount] = false;
-														ExplanationArrayList.Add("Eliminating number " + (tempRowCount + 1).ToString());
+														ChoicesGrid[row, column, numberCount] = false;
+														ExplanationArrayList.Add("Eliminating number " + (numberCount + 1).ToString());
 														ExplanationArrayList.Add("from Cell " + (row+1).ToString() + ", " + (column+1).ToString());
 													}
 												}
@@ -1667,18 +1665,18 @@ namespace Sudoku
 								if ((gridSpace == gridValidChoices[0]) ||
 									(gridSpace == gridValidChoices[1]))
 								{
-									for (int tempGridCount = 0; tempGridCount <= 8; tempGridCount++)
+									for (int numberCount = 0; numberCount <= 8; numberCount++)
 									{
-										if ((tempGridCount != (firstFreeSpace)) &&
-											(tempGridCount != (secondFreeSpace)))
+										if ((numberCount != (firstFreeSpace)) &&
+											(numberCount != (secondFreeSpace)))
 										{
-											if (ChoicesGrid[rowCount, colCount, tempGridCount])
+											if (ChoicesGrid[rowCount, colCount, numberCount])
 											{
 												rtn = true;
 												if (!hintOnly)
 												{
-													ChoicesGrid[rowCount, colCount, tempGridCount] = false;
-													ExplanationArrayList.Add("Eliminating number " + (tempGridCount + 1).ToString());
+													ChoicesGrid[rowCount, colCount, numberCount] = false;
+													ExplanationArrayList.Add("Eliminating number " + (numberCount + 1).ToString());
 													ExplanationArrayList.Add("from Cell " + (rowCount+1).ToString() + ", " + (colCount+1).ToString());
 												}
 											}
@@ -1805,19 +1803,19 @@ namespace Sudoku
 										(gridSpace == gridValidChoices[1]) ||
 										(gridSpace == gridValidChoices[2]))
 									{
-										for (int tempGridCount = 0; tempGridCount <= 8; tempGridCount++)
+										for (int numberCount = 0; numberCount <= 8; numberCount++)
 										{
-											if ((tempGridCount != (firstFreeSpace)) &&
-												(tempGridCount != (secondFreeSpace)) &&
-												(tempGridCount != (thirdFreeSpace)))
+											if ((numberCount != (firstFreeSpace)) &&
+												(numberCount != (secondFreeSpace)) &&
+												(numberCount != (thirdFreeSpace)))
 											{
-												if (ChoicesGrid[rowCount, colCount, tempGridCount])
+												if (ChoicesGrid[rowCount, colCount, numberCount])
 												{
 													rtn = true;
 													if (!hintOnly)
 													{
-														ChoicesGrid[rowCount, colCount, tempGridCount] = false;
-														ExplanationArrayList.Add("Eliminating number " + (tempGridCount + 1).ToString());
+														ChoicesGrid[rowCount, colCount, numberCount] = false;
+														ExplanationArrayList.Add("Eliminating number " + (numberCount + 1).ToString());
 														ExplanationArrayList.Add("from Cell " + (rowCount+1).ToString() + ", " + (colCount+1).ToString());
 													}
 												}
