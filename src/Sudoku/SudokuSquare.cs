@@ -342,7 +342,7 @@ namespace Sudoku
 		{
 			// Values outside 1 to 9, other than 0, are ignored and leave the square unchanged. For
 			// example, SetValue(12, false) does nothing.
-			if (newValue >= 1 && newValue <= 9)
+			if (newValue >= 1 && newValue <= ValidChoices.MAX_NUMBERS)
 			{
 				//Set the new Value only if its valid.
 				if(newValue != Value)
@@ -418,14 +418,14 @@ namespace Sudoku
 				// This parses ValueLabel and not ValueTextBox, because the handler is wired to
 				// both controls' TextChanged. Non-numeric or empty text throws, is swallowed, and
 				// leaves newNumber at 0.
-				newNumber = Convert.ToInt16(ValueLabel.Text.ToString());
+				newNumber = Convert.ToInt16(ValueLabel.Text);
 			}
 			catch
 			{
 				// do nothing
 			}
 
-			if (newNumber >= 1 && newNumber <= 9)
+			if (newNumber >= 1 && newNumber <= ValidChoices.MAX_NUMBERS)
 			{
 				Value = newNumber;
 				// Setting the text to the same string does not raise TextChanged again, so this
